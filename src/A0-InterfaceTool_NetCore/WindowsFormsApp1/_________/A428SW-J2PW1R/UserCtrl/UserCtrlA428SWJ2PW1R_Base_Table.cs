@@ -1,0 +1,65 @@
+using System.Windows.Forms;
+
+namespace TelroZo.UserCtrl
+{
+    public static class UserCtrlA428SWJ2PW1R_Base_Table
+    {
+        /// <summary>
+        /// 項目モニタ応答：項目
+        /// </summary>
+        public struct ST_ITEM_SMR
+        {
+            public string strItem;              // 項目
+            public ushort ushSetMonitorResponse;// 設定項項目モニタ応答コマンド
+
+            /// <summary>
+            /// コンストラクタ
+            /// </summary>
+            /// <param name="a_strItem">項目</param>
+            /// <param name="a_ushSetMonitorResponse">設定項項目モニタ応答コマンド</param>
+            public ST_ITEM_SMR(string a_strItem, ushort a_ushSetMonitorResponse)
+            {
+                this.strItem = a_strItem;
+                this.ushSetMonitorResponse = a_ushSetMonitorResponse;
+            }
+        }
+
+        /// <summary>
+        /// 回路項目情報
+        /// </summary>
+        public struct ST_CIRCUIT_ITEM
+        {
+            public ST_ITEM_SMR stItem;                      // 理項目モニタ応答
+            public ushort ushSetChangeCommand;              // 設定項目変更コマンド
+
+            /// <summary>
+            /// コンストラクタ
+            /// </summary>
+            /// <param name="a_stItem">監視項目</param>
+            /// <param name="a_ushSetChangeCommand">設定項目変更コマンド</param>
+            public ST_CIRCUIT_ITEM(ST_ITEM_SMR a_stItem, ushort a_ushSetChangeCommand)
+            {
+                this.stItem = a_stItem;
+                this.ushSetChangeCommand = a_ushSetChangeCommand;
+            }
+        }
+
+        /// <summary>
+        /// 命令基本情報
+        /// </summary>
+        public struct ST_BASE_INFO
+        {
+            public ushort ushSetMonitorCommand;                     // 退避モニタ応答コマンド
+            public ST_CIRCUIT_ITEM[] items;
+
+            /// <summary>
+            /// コンストラクタ
+            /// </summary>
+            public ST_BASE_INFO(ushort a_ushSetMonitorCommand, ST_CIRCUIT_ITEM[] a_items)
+            {
+                this.ushSetMonitorCommand = a_ushSetMonitorCommand;
+                this.items = a_items;
+            }
+        }
+    }
+}
