@@ -43,7 +43,7 @@ namespace TelroZo.UserCtrl
 		private const ushort SMC_MINOUTVOLTAGE = 67;
 
 		private static readonly ST_ITEM_SMR[] SMR_PHASELINE = {
-			new ST_ITEM_SMR(2, 0, 2, 1),
+			new ST_ITEM_SMR(1, 0, 2, 1),
 		};
 		private static readonly ST_ITEM_SMR[] SMR_VOLTAGEMEASURERANGE = {
 			new ST_ITEM_SMR(2, 0, 2, 500),
@@ -51,7 +51,7 @@ namespace TelroZo.UserCtrl
 		public readonly static int[] VALUE_VOLTAGEMEASURERANGE_PERCENT = { 500, 400, 200 };
 		public readonly static int[] SCALING_VOLTAGEMEASURERANGE = { 1, 10, 100 };
 		private static readonly ST_ITEM_SMR[] SMR_MAXVOLTAGE = {
-			new ST_ITEM_SMR(4, 0, 2, 10),
+			new ST_ITEM_SMR(4, 0, 0, 10),
 		};
 		private static readonly ST_ITEM_SMR[] SMR_MINVOLTAGE = {
 			new ST_ITEM_SMR(5, 0, 0, 10),
@@ -93,7 +93,7 @@ namespace TelroZo.UserCtrl
 		private static readonly ushort SETCHANGECMD1_2 = 0x1000 | 2;
 		private static readonly ushort SETCHANGECMD1_3 = 0x1000 | 3;
 		private static readonly ushort[] SCC_PHASELINE = {
-			SC_1BIT, 0x2000, 2, SETCHANGECMD0_1,
+			SC_1BIT, 0x2000, 1, SETCHANGECMD0_1,
 		};
 		private static readonly ushort[] SCC_VOLTAGEMEASURERANGE = {
 			SC_1BIT, 0x2000, 2, SETCHANGECMD0_3,

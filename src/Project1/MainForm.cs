@@ -105,7 +105,7 @@ namespace TelroZo
                 GlobalVariable.gstrProductVersion = ((AssemblyInformationalVersionAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyInformationalVersionAttribute))).InformationalVersion;
                 GlobalVariable.gstrApplicationPath = System.Windows.Forms.Application.StartupPath;
                 GlobalVariable.gstrApplicationPath = GlobalVariable.gstrApplicationPath.TrimEnd('\\');
-                GlobalVariable.gstrAppInfoFilePath = GlobalVariable.gstrApplicationPath + "\\appinfo.xml";
+                GlobalVariable.gstrAppInfoFilePath = Path.Combine(GlobalVariable.gstrApplicationPath, "appinfo.xml");
                 GlobalVariable.gEncSJIS = Encoding.GetEncoding("Shift_JIS");
                 if (File.Exists(GlobalVariable.gstrAppInfoFilePath) == false)
                 {
@@ -893,8 +893,7 @@ namespace TelroZo
                     {
                         if (formA428SWJ2PW1R.SaveCSVFile(saveFileDialog.FileName))
                         {
-                            int irpos = saveFileDialog.FileName.LastIndexOf("\\");
-                            mstrCSVFolderPath = saveFileDialog.FileName.Substring(0, irpos);
+                            mstrCSVFolderPath = Path.GetDirectoryName(saveFileDialog.FileName);
                             MessageBox.Show(this, "各要素の設定状態を保存しました。\n保存先:\n" + saveFileDialog.FileName, "各要素の設定状態の保存");
                         }
                     }
@@ -933,8 +932,7 @@ namespace TelroZo
                     {
                         if (formA428SWJ2PW1R.LoadCSVFile(openFileDialog.FileName, 0))
                         {
-                            int irpos = openFileDialog.FileName.LastIndexOf("\\");
-                            mstrCSVFolderPath = openFileDialog.FileName.Substring(0, irpos);
+                            mstrCSVFolderPath = Path.GetDirectoryName(openFileDialog.FileName);
                             MessageBox.Show(this, "各要素の設定状態を読み出しました。\n読み出し元:\n" + openFileDialog.FileName, "各要素の設定状態を読み出し");
                         }
                     }
@@ -971,8 +969,7 @@ namespace TelroZo
                     {
                         if (formA428SWJ2PW1R.LoadCSVFile(openFileDialog.FileName, 1))
                         {
-                            int irpos = openFileDialog.FileName.LastIndexOf("\\");
-                            mstrCSVFolderPath = openFileDialog.FileName.Substring(0, irpos);
+                            mstrCSVFolderPath = Path.GetDirectoryName(openFileDialog.FileName);
                             MessageBox.Show(this, "各要素の設定状態を読み出しました。\n読み出し元:\n" + openFileDialog.FileName, "各要素の設定状態を読み出し");
                         }
                     }

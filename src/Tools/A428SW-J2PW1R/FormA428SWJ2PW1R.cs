@@ -3476,7 +3476,7 @@ namespace TelroZo.Forms
         //表示モードでは追いかける
         private void panel31_Resize(object sender, EventArgs e)
         {
-            if (1 == miWindowType)
+            if (1 == miWindowType || null == mPanel)    //Monoではコンストラクタ前のスケーリングでも呼ばれる
             {
                 return;
             }
@@ -3486,7 +3486,7 @@ namespace TelroZo.Forms
 
         private void panel31_LocationChanged(object sender, EventArgs e)
         {
-            if (1 == miWindowType)
+            if (1 == miWindowType || null == mPanel)    //Monoではコンストラクタ前のスケーリングでも呼ばれる
             {
                 return;
             }

@@ -48,37 +48,37 @@ namespace TelroZo.UserCtrl
 
         #region ビットマスクの定義
         // 電流センサ種類の定義
-        private static readonly ushort[] SMC_CURRENTSENSOR = new ushort[] {         0x0000|COMMAND_MASK,
-                                                                                    0x0100|COMMAND_MASK,
-                                                                                    0x0200|COMMAND_MASK,
-                                                                                    0x0300|COMMAND_MASK,
-                                                                                    0x0400|COMMAND_MASK,
-                                                                                    0x0500|COMMAND_MASK};
+        private static readonly ushort[] SMC_CURRENTSENSOR = new ushort[] {         0x0000&COMMAND_MASK,
+                                                                                    0x0100&COMMAND_MASK,
+                                                                                    0x0200&COMMAND_MASK,
+                                                                                    0x0300&COMMAND_MASK,
+                                                                                    0x0400&COMMAND_MASK,
+                                                                                    0x0500&COMMAND_MASK};
         // 電流計測範囲の定義
-        private static readonly ushort[] SMC_CURRENTMEASURERANGE = new ushort[] {   0x0000|COMMAND_MASK,
-                                                                                    0x0100|COMMAND_MASK,
-                                                                                    0x0200|COMMAND_MASK,
-                                                                                    0x0300|COMMAND_MASK,
-                                                                                    0x0400|COMMAND_MASK,
-                                                                                    0x0500|COMMAND_MASK,
-                                                                                    0x0600|COMMAND_MASK,
-                                                                                    0x0700|COMMAND_MASK,
-                                                                                    0x0800|COMMAND_MASK,
-                                                                                    0x0900|COMMAND_MASK};
+        private static readonly ushort[] SMC_CURRENTMEASURERANGE = new ushort[] {   0x0000&COMMAND_MASK,
+                                                                                    0x0100&COMMAND_MASK,
+                                                                                    0x0200&COMMAND_MASK,
+                                                                                    0x0300&COMMAND_MASK,
+                                                                                    0x0400&COMMAND_MASK,
+                                                                                    0x0500&COMMAND_MASK,
+                                                                                    0x0600&COMMAND_MASK,
+                                                                                    0x0700&COMMAND_MASK,
+                                                                                    0x0800&COMMAND_MASK,
+                                                                                    0x0900&COMMAND_MASK};
         // 比率の定義
-        private static readonly ushort[] SMC_RATE = new ushort[] {                  0x0000|COMMAND_MASK,
-                                                                                    0x0100|COMMAND_MASK,
-                                                                                    0x0200|COMMAND_MASK,
-                                                                                    0x0300|COMMAND_MASK,
-                                                                                    0x0400|COMMAND_MASK,
-                                                                                    0x0500|COMMAND_MASK,
-                                                                                    0x0600|COMMAND_MASK,
-                                                                                    0x0700|COMMAND_MASK,
-                                                                                    0x0800|COMMAND_MASK,
-                                                                                    0x0900|COMMAND_MASK,
-                                                                                    0x0A00|COMMAND_MASK,
-                                                                                    0x0B00|COMMAND_MASK,
-                                                                                    0x0C00|COMMAND_MASK};
+        private static readonly ushort[] SMC_RATE = new ushort[] {                  0x0000&COMMAND_MASK,
+                                                                                    0x0100&COMMAND_MASK,
+                                                                                    0x0200&COMMAND_MASK,
+                                                                                    0x0300&COMMAND_MASK,
+                                                                                    0x0400&COMMAND_MASK,
+                                                                                    0x0500&COMMAND_MASK,
+                                                                                    0x0600&COMMAND_MASK,
+                                                                                    0x0700&COMMAND_MASK,
+                                                                                    0x0800&COMMAND_MASK,
+                                                                                    0x0900&COMMAND_MASK,
+                                                                                    0x0A00&COMMAND_MASK,
+                                                                                    0x0B00&COMMAND_MASK,
+                                                                                    0x0C00&COMMAND_MASK};
         // 電圧指定の定義
         private static readonly ushort[] SMC_VOLTAGEASSIGNMENT = new ushort[] {     0x0001,
                                                                                     0x0000};
@@ -221,24 +221,24 @@ namespace TelroZo.UserCtrl
 
         #region ビットマスクの定義
         // 電流センサ種類の定義
-        private static readonly ushort[] SCC_CURRENTSENSOR = new ushort[] {         0x0000|COMMAND_MASK,
-                                                                                    0x0100|COMMAND_MASK,
-                                                                                    0x0200|COMMAND_MASK,
-                                                                                    0x0300|COMMAND_MASK,
-                                                                                    0x0400|COMMAND_MASK,
-                                                                                    0x0500|COMMAND_MASK};
+        private static readonly ushort[] SCC_CURRENTSENSOR = new ushort[] {         0x0000&COMMAND_MASK,
+                                                                                    0x0100&COMMAND_MASK,
+                                                                                    0x0200&COMMAND_MASK,
+                                                                                    0x0300&COMMAND_MASK,
+                                                                                    0x0400&COMMAND_MASK,
+                                                                                    0x0500&COMMAND_MASK};
         // 電流計測範囲の定義
-        private static readonly ushort[] SCC_CURRENTMEASURERANGE = new ushort[] {   0x0000|COMMAND_MASK,
-                                                                                    0x0100|COMMAND_MASK,
-                                                                                    0x0200|COMMAND_MASK,
-                                                                                    0x0300|COMMAND_MASK,
-                                                                                    0x0400|COMMAND_MASK,
-                                                                                    0x0500|COMMAND_MASK,
-                                                                                    0x0600|COMMAND_MASK,
-                                                                                    0x0700|COMMAND_MASK,
-                                                                                    0x0800|COMMAND_MASK,
-                                                                                    0x0900|COMMAND_MASK,
-                                                                                    0x0A00|COMMAND_MASK};
+        private static readonly ushort[] SCC_CURRENTMEASURERANGE = new ushort[] {   0x0000&COMMAND_MASK,
+                                                                                    0x0100&COMMAND_MASK,
+                                                                                    0x0200&COMMAND_MASK,
+                                                                                    0x0300&COMMAND_MASK,
+                                                                                    0x0400&COMMAND_MASK,
+                                                                                    0x0500&COMMAND_MASK,
+                                                                                    0x0600&COMMAND_MASK,
+                                                                                    0x0700&COMMAND_MASK,
+                                                                                    0x0800&COMMAND_MASK,
+                                                                                    0x0900&COMMAND_MASK,
+                                                                                    0x0A00&COMMAND_MASK};
         /*A428SW-J2PW-1Rの0A <= x < 300A以外の場合は無効（つまり0>x<=300Aで有効）*/
         public static readonly long[] VALUE_CURRENTMEASURERANGE_PERCENT1000 = new long[] {   30000,
                                                                                     60000,

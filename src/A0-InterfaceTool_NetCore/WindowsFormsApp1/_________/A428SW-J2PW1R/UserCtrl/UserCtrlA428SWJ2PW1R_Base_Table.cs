@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace TelroZo.UserCtrl
 {
-    public static class UserCtrlA428SWJ2PW1R_Base_Table
+    public static partial class UserCtrlA428SWJ2PW1R_Base_Table
     {
         /// <summary>
         /// 項目モニタ応答：項目
@@ -21,6 +21,32 @@ namespace TelroZo.UserCtrl
             {
                 this.strItem = a_strItem;
                 this.ushSetMonitorResponse = a_ushSetMonitorResponse;
+                this.ushItemNo = 0;
+                this.ushOffset = 0;
+                this.ushKind = 0;
+                this.ushScale = 1;
+            }
+
+            public ushort ushItemNo;                // 設定項目番号
+            public ushort ushOffset;                // 表示値のオフセット
+            public ushort ushKind;                  // 種別(SMR_KIND_*)
+            public ushort ushScale;                 // 表示値の除数
+
+            /// <summary>
+            /// コンストラクタ(設定項目の表示定義)
+            /// </summary>
+            /// <param name="a_ushItemNo">設定項目番号</param>
+            /// <param name="a_ushOffset">表示値のオフセット</param>
+            /// <param name="a_ushKind">種別</param>
+            /// <param name="a_ushScale">表示値の除数</param>
+            public ST_ITEM_SMR(ushort a_ushItemNo, ushort a_ushOffset, ushort a_ushKind, ushort a_ushScale)
+            {
+                this.strItem = "";
+                this.ushSetMonitorResponse = 0;
+                this.ushItemNo = a_ushItemNo;
+                this.ushOffset = a_ushOffset;
+                this.ushKind = a_ushKind;
+                this.ushScale = a_ushScale;
             }
         }
 

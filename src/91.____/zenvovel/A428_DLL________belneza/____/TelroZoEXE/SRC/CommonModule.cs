@@ -33,7 +33,7 @@ namespace TelroZo
 
             try
             {
-                GlobalVariable.gstrLogFilePath = GlobalVariable.gstrApplicationPath + @"\" + dtNow.ToString("yyyy-MM-dd") + ".log";
+                GlobalVariable.gstrLogFilePath = Path.Combine(GlobalVariable.gstrApplicationPath, dtNow.ToString("yyyy-MM-dd") + ".log");
                 File.AppendAllText(GlobalVariable.gstrLogFilePath, dtNow.ToString("yyyy/MM/dd HH:mm:ss.fff") + "[" + strTitle + "]" + strLog + "\r\n", GlobalVariable.gEncSJIS);
 
             }
@@ -47,7 +47,7 @@ namespace TelroZo
 
             try
             {
-                GlobalVariable.gstrLogFilePath = GlobalVariable.gstrApplicationPath + @"\" + dtNow.ToString("yyyy-MM-dd") + ".log";
+                GlobalVariable.gstrLogFilePath = Path.Combine(GlobalVariable.gstrApplicationPath, dtNow.ToString("yyyy-MM-dd") + ".log");
                 File.AppendAllText(GlobalVariable.gstrLogFilePath, dtNow.ToString("yyyy/MM/dd HH:mm:ss.fff") + "[" + strTitle + "]" + strLog + "\r\n", GlobalVariable.gEncSJIS);
             }
             catch (Exception)
