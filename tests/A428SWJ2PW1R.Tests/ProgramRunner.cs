@@ -74,15 +74,24 @@ namespace A428SWJ2PW1R.Tests
             return (T)target.GetType().GetField(strField, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
         }
 
-        /// <summary>表示されたメッセージボックスの文言を取り、閉じる</summary>
+        /// <summary>表示されたメッセージボックスの文言を取り、OK(はい)で閉じる</summary>
         public string TakeMessageBox(int iTimeoutMs = 20000)
         {
             Form box = null;
             WaitFor(() => null != (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => "MessageBoxForm" == f.GetType().Name)), "MessageBox", iTimeoutMs);
             string strText = Field<string>(box, "msgbox_text");
-            box.Invoke(new Action(box.Close));
+            Button ok = Field<Button[]>(box, "buttons").FirstOrDefault(b => null != b && (DialogResult.OK == b.DialogResult || DialogResult.Yes == b.DialogResult));
+            box.Invoke(new Action(() => { if (null != ok) ok.PerformClick(); else box.Close(); }));
             WaitFor(() => !Application.OpenForms.Cast<Form>().Contains(box), "MessageBox close");
             return strText;
+        }
+
+        /// <summary>開いたフォーム(モーダルを含む)を待つ</summary>
+        public static T WaitForm<T>() where T : Form
+        {
+            T form = null;
+            WaitFor(() => null != (form = Application.OpenForms.OfType<T>().FirstOrDefault()) && form.IsHandleCreated && form.Visible, typeof(T).Name);
+            return form;
         }
 
         public static void WaitFor(Func<bool> cond, string strWhat, int iTimeoutMs = 20000)
