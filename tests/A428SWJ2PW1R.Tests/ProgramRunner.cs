@@ -97,7 +97,7 @@ namespace A428SWJ2PW1R.Tests
         public static void WaitFor(Func<bool> cond, string strWhat, int iTimeoutMs = 20000)
         {
             DateTime dtEnd = DateTime.Now.AddMilliseconds(iTimeoutMs);
-            while (!cond())
+            while (!Try(cond))
             {
                 if (DateTime.Now > dtEnd)
                 {
@@ -107,11 +107,33 @@ namespace A428SWJ2PW1R.Tests
             }
         }
 
+        /// <summary>UI スレッドが一覧を変えている最中の列挙は false として待ち直す</summary>
+        private static bool Try(Func<bool> cond)
+        {
+            try
+            {
+                return cond();
+            }
+            catch (InvalidOperationException)
+            {
+                return false;
+            }
+        }
+
         public void Dispose()
         {
             if (null != Main)
             {
-                Ui(() => Main.Close());
+                // 子画面から開いた画面も UI スレッドで閉じてから終了する
+                Ui(() =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Main && !f.IsMdiChild).ToList())
+                    {
+                        form.TopMost = false;
+                        form.Dispose();
+                    }
+                    Main.Close();
+                });
             }
             mThread.Join(20000);
         }
