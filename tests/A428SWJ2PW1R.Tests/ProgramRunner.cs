@@ -80,8 +80,10 @@ namespace A428SWJ2PW1R.Tests
             Form box = null;
             WaitFor(() => null != (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => "MessageBoxForm" == f.GetType().Name)), "MessageBox", iTimeoutMs);
             string strText = Field<string>(box, "msgbox_text");
-            Button ok = Field<Button[]>(box, "buttons").FirstOrDefault(b => null != b && (DialogResult.OK == b.DialogResult || DialogResult.Yes == b.DialogResult));
-            box.Invoke(new Action(() => { if (null != ok) ok.PerformClick(); else box.Close(); }));
+            MessageBoxButtons buttons = Field<MessageBoxButtons>(box, "msgbox_buttons");
+            MethodInfo click = box.GetType().GetMethod((MessageBoxButtons.YesNo == buttons || MessageBoxButtons.YesNoCancel == buttons) ? "YesClick" : "OkClick",
+                BindingFlags.Instance | BindingFlags.NonPublic);
+            box.Invoke(new Action(() => click.Invoke(box, new object[] { null, EventArgs.Empty })));
             WaitFor(() => !Application.OpenForms.Cast<Form>().Contains(box), "MessageBox close");
             return strText;
         }
