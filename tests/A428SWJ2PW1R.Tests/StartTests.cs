@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Xml.Linq;
 using TelroZo;
@@ -23,6 +24,25 @@ namespace A428SWJ2PW1R.Tests
             XElement xml = XElement.Load(ProgramRunner.AppInfoPath);
             strCheck = xml.Element("A428SWJ2PW1R").Element("BASEZ_ITEM1").Value;
             Assert.Equal("1,2", strCheck);
+        }
+
+        /// <summary>J11: 一括チェックOFF、ラベルのダブルクリックで回路の全チェック、タブ表示への切り替え</summary>
+        [Fact]
+        public void ScreenChecksAndWindowType()
+        {
+            using (ProgramRunner runner = new ProgramRunner(ProgramRunner.AppInfoNoButtonMessage()))
+            {
+                UserCtrlA428SWJ2PW1R_Rows circuit3 = ProgramRunner.Field<UserCtrlA428SWJ2PW1R_Rows>(runner.Child, "userCtrlA428SWJ2PW1R_Circuit3");
+                UserCtrlA428SWJ2PW1R_Rows circuit4 = ProgramRunner.Field<UserCtrlA428SWJ2PW1R_Rows>(runner.Child, "userCtrlA428SWJ2PW1R_Circuit4");
+                runner.Call(runner.Child, "buttonCheckOFFAll_Click", null, EventArgs.Empty);
+                runner.Call(runner.Child, "label3_MouseDoubleClick", null, null);
+                Assert.True(runner.Ui(() => { bool isChecked; circuit3.GetCheckBox(4, out isChecked); return isChecked; }));
+                Assert.False(runner.Ui(() => { bool isChecked; circuit4.GetCheckBox(4, out isChecked); return isChecked; }));
+                runner.Call(runner.Main, "WindowTToolStripMenuItem_Click", runner.Main, EventArgs.Empty);
+                Assert.Equal(1, ProgramRunner.Field<int>(runner.Child, "miWindowType"));
+                runner.Call(runner.Main, "WindowNToolStripMenuItem_Click", runner.Main, EventArgs.Empty);
+                Assert.Equal(0, ProgramRunner.Field<int>(runner.Child, "miWindowType"));
+            }
         }
 
         /// <summary>CRC転送の土台: CRC-16/CCITT-FALSE の検査値 "123456789" → 0x29B1</summary>
