@@ -5,6 +5,8 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/A428SWJ2PW1R.Tests -nologo -v q
 cd tests/A428SWJ2PW1R.Tests/bin/Debug/net48
+# 利用者と同じ画面(日本語フォント・倍率 1)でテストする。libc に ja_JP が無くても python が LC_CTYPE=C.UTF-8 を足さないようにする
+export LANG=ja_JP.UTF-8 PYTHONCOERCECLOCALE=0
 xvfb-run -a -s "-screen 0 1280x1024x24" python3 - ../../.. <<'PY'
 import glob, os, re, subprocess, sys, xml.etree.ElementTree as ET
 src = sys.argv[1]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using TelroZo;
 using TelroZo.UserCtrl;
@@ -26,7 +27,7 @@ namespace A428SWJ2PW1R.Tests
             Assert.Equal("1,2", strCheck);
         }
 
-        /// <summary>J11: 一括チェックOFF、ラベルのダブルクリックで回路の全チェック、タブ表示への切り替え</summary>
+        /// <summary>J11: 一括チェックOFF、ラベルのダブルクリックで回路の全チェック、タブ表示への切り替え、Small の既定配置で下段が画面内</summary>
         [Fact]
         public void ScreenChecksAndWindowType()
         {
@@ -42,6 +43,12 @@ namespace A428SWJ2PW1R.Tests
                 Assert.Equal(1, ProgramRunner.Field<int>(runner.Child, "miWindowType"));
                 runner.Call(runner.Main, "WindowNToolStripMenuItem_Click", runner.Main, EventArgs.Empty);
                 Assert.Equal(0, ProgramRunner.Field<int>(runner.Child, "miWindowType"));
+                runner.Call(runner.Main, "defaultSizepos_smallToolStripMenuItem_Click", runner.Main, EventArgs.Empty);
+                foreach (string strPanel in new string[] { "panel21", "panel31", "panel51" })
+                {
+                    Panel panel = ProgramRunner.Field<Panel>(runner.Child, strPanel);
+                    Assert.True(runner.Ui(() => runner.Child.ClientRectangle.Contains(panel.Bounds)), strPanel);
+                }
             }
         }
 

@@ -311,6 +311,7 @@ namespace TelroZo.Forms
             this.label21.AutoSize = true;
             this.label21.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.label21.Location = new System.Drawing.Point(-1, -1);
+            this.label21.MinimumSize = new System.Drawing.Size(0, 16);
             this.label21.Name = "label21";
             this.label21.Padding = new System.Windows.Forms.Padding(1);
             this.label21.Size = new System.Drawing.Size(57, 16);
@@ -385,6 +386,7 @@ namespace TelroZo.Forms
             this.label31.AutoSize = true;
             this.label31.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.label31.Location = new System.Drawing.Point(-1, -1);
+            this.label31.MinimumSize = new System.Drawing.Size(0, 16);
             this.label31.Name = "label31";
             this.label31.Padding = new System.Windows.Forms.Padding(1);
             this.label31.Size = new System.Drawing.Size(63, 16);
