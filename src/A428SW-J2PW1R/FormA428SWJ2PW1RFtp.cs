@@ -270,6 +270,7 @@ namespace TelroZo.Forms
                 return;
             }
 
+            iReNext = 0;
             try
             {
 
@@ -355,13 +356,9 @@ namespace TelroZo.Forms
                     strItem[0] = lstOrg[ii];
                     strItem[1] = newFileName;
                     lvDest.AddItem(strItem, -1, -1, "");
+                    iReNext = ii + 1;
                 }
                 iReNext = ii;
-
-                for (ii = iReNext - 1; ii >= 0; ii--)
-                {
-                    lvSrc.RemoveItem(lstSrcIndex[ii]);
-                }
 
                 if (iReNext < lstDest.Count)
                 {
@@ -384,6 +381,11 @@ namespace TelroZo.Forms
             }
             finally
             {
+                //リネームできたファイルは例外で抜けた場合も移動元の一覧から消す
+                for (ii = iReNext - 1; ii >= 0; ii--)
+                {
+                    lvSrc.RemoveItem(lstSrcIndex[ii]);
+                }
                 if (null != ftpResponse)
                 {
                     ftpResponse.Close();

@@ -351,6 +351,7 @@ namespace TelroZo
             if (misMainExitFlag == true)
             {
                 Application.Exit();
+                return;
             }
 
             loadCSVToolStripMenuItem.Enabled = true;
@@ -401,10 +402,10 @@ namespace TelroZo
 
                         try
                         {
+                            iSizeType = (int)(this.WindowState);
                             if ((this.WindowState.ToString("d") != targetElement.Element("DISPLAY_WINDOWSTATE").Value))
                             {
                                 targetElement.Element("DISPLAY_WINDOWSTATE").Value = ((int)this.WindowState).ToString("d");
-                                iSizeType = (int)(this.WindowState);
                                 isSave = true;
                             }
                         }
@@ -897,6 +898,7 @@ namespace TelroZo
                             MessageBox.Show(this, "各要素の設定状態を保存しました。\n保存先:\n" + saveFileDialog.FileName, "各要素の設定状態の保存");
                         }
                     }
+                    saveFileDialog.Dispose();
                 }
                 catch (Exception ex)
                 {
@@ -936,6 +938,7 @@ namespace TelroZo
                             MessageBox.Show(this, "各要素の設定状態を読み出しました。\n読み出し元:\n" + openFileDialog.FileName, "各要素の設定状態を読み出し");
                         }
                     }
+                    openFileDialog.Dispose();
                 }
                 catch (Exception ex)
                 {
@@ -973,6 +976,7 @@ namespace TelroZo
                             MessageBox.Show(this, "各要素の設定状態を読み出しました。\n読み出し元:\n" + openFileDialog.FileName, "各要素の設定状態を読み出し");
                         }
                     }
+                    openFileDialog.Dispose();
                 }
                 catch (Exception ex)
                 {

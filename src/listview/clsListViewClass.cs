@@ -70,8 +70,19 @@ public class LISTVIEWCLASS {
 			ListViewItem lvi = new ListViewItem();
 			lvi = m_listview.Items[ lIndex ];
 			foreach( String str in strItem ) {
-				lvi.SubItems[ li ].Text = str;
+				if( li < lvi.SubItems.Count ) {
+					lvi.SubItems[ li ].Text = str;
+				} else {
+					lvi.SubItems.Add( str );
+				}
 				li ++;
+			}
+			if( lImgIndex != -1 ) {
+				lvi.ImageIndex = lImgIndex;
+			}
+			if( strTooltip != "" ) {
+				m_listview.ShowItemToolTips = true;
+				lvi.ToolTipText = strTooltip;
 			}
 		} else {
 			AddItem( strItem , lIndex ,lImgIndex , strTooltip);

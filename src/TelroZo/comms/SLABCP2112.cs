@@ -190,6 +190,8 @@ public class SLABCP2112HidThread {
 		ThreadEventArgs	e = new ThreadEventArgs();
 
 		int	i;
+		//要求種別(要求受付を解除すると次の要求で書き換わるので、解除前に控える)
+		int	iType = 0;
 		byte bTest = 0;
 		ushort	wRet = 0, wData;
 		ushort	wRet2 = 0, wData2;
@@ -213,8 +215,9 @@ public class SLABCP2112HidThread {
 					continue;
 				}
 				if( SLABCP2112_Hid.IsAlive() == false ) {
+					iType = miType;
 					misAccess = false;
-					e.iType = miType;
+					e.iType = iType;
 					e.iArrayNo = 0;
 					e.iResult = RESULT_DISCONNECT;
 					e.iWaitCount = 0;
@@ -325,6 +328,7 @@ public class SLABCP2112HidThread {
 							Thread.Sleep( miWaitCommand );
 						}
 					}
+					iType = miType;
 					misAccess = false;
 
 					if( iResult == RESULT_DISCONNECT ) {
@@ -333,7 +337,7 @@ public class SLABCP2112HidThread {
 					if( iResult != RESULT_CANCEL ) {
 						if( iResult == RESULT_OK ) {
 							//送信終了イベント
-							e.iType = miType;//0-R 1-W 2-W&R
+							e.iType = iType;//0-R 1-W 2-W&R
 							e.iArrayNo = 0;
 							e.iResult = RESULT_END;
 							e.iWaitCount = 0;
@@ -342,7 +346,7 @@ public class SLABCP2112HidThread {
 							OnThreadEvt( e );
 						} else {
 							//送信中エラーイベント
-							e.iType = miType;//0-R 1-W 2-W&R
+							e.iType = iType;//0-R 1-W 2-W&R
 							e.iArrayNo = i;
 							e.iResult = iResult;
 							e.iWaitCount = 0;
@@ -355,8 +359,9 @@ public class SLABCP2112HidThread {
 
 				default:
 					//送信中エラーイベント
+					iType = miType;
 					misAccess = false;
-					e.iType = miType;//0-R 1-W 2-W&R
+					e.iType = iType;//0-R 1-W 2-W&R
 					e.iArrayNo = 0;
 					e.iResult = RESULT_THREADERROR;
 					e.iWaitCount = 0;
@@ -373,8 +378,9 @@ public class SLABCP2112HidThread {
 			}
 
 			//不正リソースイベント
+			iType = miType;
 			misAccess = false;
-			e.iType = miType;//0-R 1-W 2-W&R
+			e.iType = iType;//0-R 1-W 2-W&R
 			e.iArrayNo = 0;
 			e.iResult = RESULT_THREADERROR;
 			e.iWaitCount = 0;

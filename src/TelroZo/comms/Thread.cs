@@ -385,6 +385,8 @@ namespace TelroZo.comms
         {
             ThreadEventArgs pargs = new ThreadEventArgs();
             int i;
+            //要求種別(要求受付を解除すると次の要求で書き換わるので、解除前に控える)
+            int iType = 0;
             //固定Modbusアドレス
             ushort ushRaddr = 0;
             ushort ushWaddr = 0;
@@ -422,9 +424,10 @@ namespace TelroZo.comms
                         // 切断
                         if (!ModbusTcp.IsConnected())
                         {
+                            iType = miType;
                             misAccess = false;
 
-                            pargs.iType = miType;
+                            pargs.iType = iType;
                             pargs.iArrayNo = 0;
                             pargs.iResult = RESULT_DISCONNECT;
                             pargs.iWaitCount = 0;
@@ -829,6 +832,7 @@ namespace TelroZo.comms
                                         }
                                     }
 
+                                    iType = miType;
                                     misAccess = false;
 
                                     //キャンセル判定
@@ -836,7 +840,7 @@ namespace TelroZo.comms
                                     {
                                         if (RESULT_OK == iRet)
                                         {
-                                            pargs.iType = miType;
+                                            pargs.iType = iType;
                                             pargs.iArrayNo = 0;
                                             pargs.iResult = RESULT_END;
                                             pargs.iWaitCount = 0;
@@ -847,7 +851,7 @@ namespace TelroZo.comms
                                         }
                                         else
                                         {
-                                            pargs.iType = miType;
+                                            pargs.iType = iType;
                                             pargs.iArrayNo = i;
                                             pargs.iResult = iRet;
                                             pargs.iWaitCount = 0;
@@ -862,9 +866,10 @@ namespace TelroZo.comms
                                 }
                             default:
                                 {
+                                    iType = miType;
                                     misAccess = false;
 
-                                    pargs.iType = miType;
+                                    pargs.iType = iType;
                                     pargs.iArrayNo = 0;
                                     pargs.iResult = RESULT_THREADERROR;
                                     pargs.iWaitCount = 0;
@@ -889,9 +894,10 @@ namespace TelroZo.comms
                     Log.ErrorWrite("Modbus通信", ex.Message);
                 }
 
+                iType = miType;
                 misAccess = false;
 
-                pargs.iType = miType;
+                pargs.iType = iType;
                 pargs.iArrayNo = 0;
                 pargs.iResult = RESULT_THREADERROR;
                 pargs.iWaitCount = 0;

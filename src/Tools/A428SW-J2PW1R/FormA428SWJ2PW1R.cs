@@ -651,10 +651,11 @@ namespace TelroZo.Forms
             int iValue = 0;
             string strName = "";
             string strComment = "";
+            System.IO.StreamWriter streamWriter = null;
             
             try
             {
-                System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(strFilePath, false, GlobalVariable.gEncSJIS);
+                streamWriter = new System.IO.StreamWriter(strFilePath, false, GlobalVariable.gEncSJIS);
                 streamWriter.WriteLine("基本・回路,要素名称,Index,check,設定値(コメント)");
                 for (iItemLoop = 0; iItemLoop < 14; iItemLoop++)
                 {
@@ -693,6 +694,16 @@ namespace TelroZo.Forms
             catch(Exception ex)
             {
                 isRes = false;
+                if (null != streamWriter)
+                {
+                    try
+                    {
+                        streamWriter.Close();   //書き込み失敗の後はCloseも同じ例外を出すが、ファイルは閉じる
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
                 MessageBox.Show(this, ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return isRes;
@@ -712,6 +723,7 @@ namespace TelroZo.Forms
             int iErrorPoutBiPhaseSrc = -1;
             int iErrorPoutBiPhaseDst = -1;
             bool[] isCheckAll = { true, true, true, true, true };
+            System.IO.StreamReader streamReader = null;
 
             try
             {
@@ -734,7 +746,7 @@ namespace TelroZo.Forms
                     isRes = mUserCtrlCircuit[3].GetName(iDevno, out strCircuit4[iDevno], out strName);
                     System.Windows.Forms.Application.DoEvents();
                 }
-                System.IO.StreamReader streamReader = new System.IO.StreamReader(strFilePath, GlobalVariable.gEncSJIS);
+                streamReader = new System.IO.StreamReader(strFilePath, GlobalVariable.gEncSJIS);
                 streamReader.ReadLine();
                 iLineCnt = 1;
                 while (streamReader.Peek() >= 0)
@@ -1021,6 +1033,10 @@ namespace TelroZo.Forms
             }
             catch(Exception ex)
             {
+                if (null != streamReader)
+                {
+                    streamReader.Close();
+                }
                 SplashContorl.CntrlSplashWindow(ref splashForm, false, "", "");
                 isRes = false;
                 MessageBox.Show(this, ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -3406,6 +3422,8 @@ namespace TelroZo.Forms
 
         private void tabControl1_DrawItem(object sender, DrawItemEventArgs e)
         {
+            SolidBrush brushSelect = new SolidBrush(this.mcolorBackSelect);
+            SolidBrush brushNormal = new SolidBrush(this.mcolorBackNormal);
             try
             {
                 //タブページを取得
@@ -3416,32 +3434,32 @@ namespace TelroZo.Forms
                 {
                     case 0:
                         if ("基本設定" == str)
-                            e.Graphics.FillRectangle(new SolidBrush(this.mcolorBackSelect), e.Bounds);
+                            e.Graphics.FillRectangle(brushSelect, e.Bounds);
                         else
-                            e.Graphics.FillRectangle(new SolidBrush(this.mcolorBackNormal), e.Bounds);
+                            e.Graphics.FillRectangle(brushNormal, e.Bounds);
                         break;
                     case 1: case 2: case 3: case 4:
                         if (false == mUserCtrlCircuit[e.Index - 1].Enabled)
                         {
-                            e.Graphics.FillRectangle(new SolidBrush(this.mcolorBackNormal), e.Bounds);
+                            e.Graphics.FillRectangle(brushNormal, e.Bounds);
                             selectFore = mcolorForeDisable;
                         }
                         else
                         {
                             if ("回路" + e.Index + "設定" == str)
-                                e.Graphics.FillRectangle(new SolidBrush(this.mcolorBackSelect), e.Bounds);
+                                e.Graphics.FillRectangle(brushSelect, e.Bounds);
                             else
-                                e.Graphics.FillRectangle(new SolidBrush(this.mcolorBackNormal), e.Bounds);
+                                e.Graphics.FillRectangle(brushNormal, e.Bounds);
                         }
                         break;
                     case 5:
                         if ("リセット" == str)
-                            e.Graphics.FillRectangle(new SolidBrush(this.mcolorBackSelect), e.Bounds);
+                            e.Graphics.FillRectangle(brushSelect, e.Bounds);
                         else
-                            e.Graphics.FillRectangle(new SolidBrush(this.mcolorBackNormal), e.Bounds);
+                            e.Graphics.FillRectangle(brushNormal, e.Bounds);
                         break;
                     default:
-                        e.Graphics.FillRectangle(new SolidBrush(this.mcolorBackNormal), e.Bounds);
+                        e.Graphics.FillRectangle(brushNormal, e.Bounds);
                         break;
                 }
 
@@ -3454,6 +3472,8 @@ namespace TelroZo.Forms
             catch (Exception)
             {
             }
+            brushSelect.Dispose();
+            brushNormal.Dispose();
         }
 
         private void tabControl1_Selecting(object sender, TabControlCancelEventArgs e)
