@@ -65,7 +65,7 @@ namespace A428SWJ2PW1R.Tests
             Assert.False(thread.IsConnected());
         }
 
-        /// <summary>J2: [読み出し] でターミナルの設定が基本・回路パネルに入り、終了メッセージが出る</summary>
+        /// <summary>[読み出し] でターミナルの設定が基本・回路パネルに入り、終了メッセージが出る</summary>
         [Fact]
         public void ReadFillsPanels()
         {
@@ -81,7 +81,7 @@ namespace A428SWJ2PW1R.Tests
             }
         }
 
-        /// <summary>J3: 書き込み後読み出しでターミナルに設定が入る(CRC 有効でも同じ)</summary>
+        /// <summary>書き込み後読み出しでターミナルに設定が入る(CRC 有効でも同じ)</summary>
         [Theory]
         [InlineData("0")]
         [InlineData("1")]
@@ -99,7 +99,7 @@ namespace A428SWJ2PW1R.Tests
             Assert.Equal(4, Model.GetCircuit(1, UserCtrlA428SWJ2PW1R_Circuit_Table.ITEM_PULSEUNIT));
         }
 
-        /// <summary>J4: リセットの選択肢2つで2ワード送り、完了メッセージ</summary>
+        /// <summary>リセットの選択肢2つで2ワード送り、完了メッセージ</summary>
         [Fact]
         public void ResetSendsCheckedChoices()
         {

@@ -33,7 +33,7 @@ namespace A428SWJ2PW1R.Tests
             return process;
         }
 
-        /// <summary>J7: 計測中・停止中の一覧、計測停止でファイル名に接頭辞が付き一覧を移る</summary>
+        /// <summary>計測中・停止中の一覧、計測停止でファイル名に接頭辞が付き一覧を移る</summary>
         [Fact]
         public void ListsAndStopsMeasuringFile()
         {

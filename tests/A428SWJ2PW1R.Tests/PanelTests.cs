@@ -91,7 +91,7 @@ namespace A428SWJ2PW1R.Tests
             }
         }
 
-        /// <summary>J8: CSV 保存→初期値→読み込み(index と check)で全回路の選択が戻る。範囲外の index の行は拒否</summary>
+        /// <summary>CSV 保存→初期値→読み込み(index と check)で全回路の選択が戻る。範囲外の index の行は拒否</summary>
         [Fact]
         public void CsvSaveThenLoadRestores()
         {

@@ -29,7 +29,7 @@ namespace A428SWJ2PW1R.Tests
             return runner.Ui(() => { int iIndex; ctrl.GetIndexComboBox(iItem, out iIndex); return iIndex; });
         }
 
-        /// <summary>J5: 画面を変えた項目は不一致としてターミナルの値が出る。次の照合の前に結果は消える</summary>
+        /// <summary>画面を変えた項目は不一致としてターミナルの値が出る。次の照合の前に結果は消える</summary>
         [Fact]
         public void VerifyMarksChangedItemsAsMismatch()
         {
@@ -52,7 +52,7 @@ namespace A428SWJ2PW1R.Tests
             }
         }
 
-        /// <summary>J6: モニタ1周期で換算した値が表示され、Stop で子画面のボタンが戻る</summary>
+        /// <summary>モニタ1周期で換算した値が表示され、Stop で子画面のボタンが戻る</summary>
         [Fact]
         public void MonitorShowsScaledValues()
         {
@@ -95,7 +95,7 @@ namespace A428SWJ2PW1R.Tests
             }
         }
 
-        /// <summary>J10: シリーズ1を書き込み、読み出すとシリーズ1</summary>
+        /// <summary>シリーズ1を書き込み、読み出すとシリーズ1</summary>
         [Fact]
         public void AnyWireSeriesWriteThenRead()
         {
@@ -112,7 +112,7 @@ namespace A428SWJ2PW1R.Tests
             }
         }
 
-        /// <summary>J9: 回路1の選択を回路2,4へコピー(回路3と比率は変わらない)。キャンセルでは何も変わらない</summary>
+        /// <summary>回路1の選択を回路2,4へコピー(回路3と比率は変わらない)。キャンセルでは何も変わらない</summary>
         [Fact]
         public void CircuitCopyToChosenCircuits()
         {

@@ -10,7 +10,7 @@ namespace A428SWJ2PW1R.Tests
 {
     public class StartTests
     {
-        /// <summary>J1: 初回起動で appinfo.xml が作られ子画面が開き、終了で状態が保存される</summary>
+        /// <summary>初回起動で appinfo.xml が作られ子画面が開き、終了で状態が保存される</summary>
         [Fact]
         public void FirstStartWritesAppInfoAndOpensChildForm()
         {
@@ -27,7 +27,7 @@ namespace A428SWJ2PW1R.Tests
             Assert.Equal("1,2", strCheck);
         }
 
-        /// <summary>J11: 一括チェックOFF、ラベルのダブルクリックで回路の全チェック、タブ表示への切り替え、Small の既定配置で下段が画面内</summary>
+        /// <summary>一括チェックOFF、ラベルのダブルクリックで回路の全チェック、タブ表示への切り替え、Small の既定配置で下段が画面内</summary>
         [Fact]
         public void ScreenChecksAndWindowType()
         {
