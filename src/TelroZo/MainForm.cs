@@ -87,7 +87,7 @@ namespace TelroZo
         private System.Windows.Forms.ToolStripMenuItem buttonMessageBToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem enableEToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem disableDToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem telroZoStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem anyWireAToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem seriesToolStripMenuItem;
         #endregion
 
@@ -301,7 +301,7 @@ namespace TelroZo
                 }
                 if (999 == iParam[0])
                 {
-                    telroZoStripMenuItem.Visible = true;
+                    anyWireAToolStripMenuItem.Visible = true;
                 }
 
                 XMLAccess.UnLoad();
@@ -1080,7 +1080,7 @@ namespace TelroZo
             this.disableDToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.circuitCToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.copyCToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.telroZoStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.anyWireAToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.seriesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
             this.MainmenuStrip.SuspendLayout();
@@ -1093,7 +1093,7 @@ namespace TelroZo
             this.windowWToolStripMenuItem,
             this.optionOToolStripMenuItem,
             this.circuitCToolStripMenuItem,
-            this.telroZoStripMenuItem});
+            this.anyWireAToolStripMenuItem});
             this.MainmenuStrip.Location = new System.Drawing.Point(0, 0);
             this.MainmenuStrip.Name = "MainmenuStrip";
             this.MainmenuStrip.Size = new System.Drawing.Size(973, 24);
@@ -1318,14 +1318,14 @@ namespace TelroZo
             this.copyCToolStripMenuItem.Text = "copy(&C)";
             this.copyCToolStripMenuItem.Click += new System.EventHandler(this.copyCToolStripMenuItem_Click);
             // 
-            // telroZoStripMenuItem
+            // anyWireAToolStripMenuItem
             // 
-            this.telroZoStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.anyWireAToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.seriesToolStripMenuItem});
-            this.telroZoStripMenuItem.Name = "telroZoStripMenuItem";
-            this.telroZoStripMenuItem.Size = new System.Drawing.Size(80, 20);
-            this.telroZoStripMenuItem.Text = "AnyWire(&A)";
-            this.telroZoStripMenuItem.Visible = false;
+            this.anyWireAToolStripMenuItem.Name = "anyWireAToolStripMenuItem";
+            this.anyWireAToolStripMenuItem.Size = new System.Drawing.Size(80, 20);
+            this.anyWireAToolStripMenuItem.Text = "AnyWire(&A)";
+            this.anyWireAToolStripMenuItem.Visible = false;
             // 
             // seriesToolStripMenuItem
             // 

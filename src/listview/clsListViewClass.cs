@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace nsListViewClass
 {
-	#region strited _LVHEADINFO
+	#region struct _LVHEADINFO
 	public struct _LVHEADINFO {
 		public string g_strName;
 		public int g_lWide;

@@ -192,7 +192,7 @@ public class SLABCP2112HidThread {
 		int	i;
 		//要求種別(要求受付を解除すると次の要求で書き換わるので、解除前に控える)
 		int	iType = 0;
-		byte bTest = 0;
+		byte bHigh = 0;
 		ushort	wRet = 0, wData;
 		ushort	wRet2 = 0, wData2;
 
@@ -259,9 +259,9 @@ public class SLABCP2112HidThread {
 							if( mpushCommand1[ i ] != 0 ) {
 								sDispShow = "<要求送信" + mstrType1[ miType ] + ">Write ";
 
-								bTest = (byte)((mpushCommand1[ i ] & 0x7fff) >> 8); 
+								bHigh = (byte)((mpushCommand1[ i ] & 0x7fff) >> 8); 
 								wData = mpushCommand1[ i ];
-								SLABCP2112_Hid.Write( bTest, (byte)wData, sDispShow );
+								SLABCP2112_Hid.Write( bHigh, (byte)wData, sDispShow );
 								if( !SLABCP2112_Hid.CheckError() ) {
 									iResult = RESULT_DISCONNECT;
 									break;
@@ -286,9 +286,9 @@ public class SLABCP2112HidThread {
 								if( mpushCommand2[ i ] != 0 ) {
 									sDispShow = "<要求送信"+mstrType2[ miType ] + ">Write ";
 
-									bTest = (byte)((mpushCommand2[ i ] & 0x7fff) >> 8); 
+									bHigh = (byte)((mpushCommand2[ i ] & 0x7fff) >> 8); 
 									wData2 = mpushCommand2[ i ];
-									SLABCP2112_Hid.Write( bTest, (byte)wData2, sDispShow );
+									SLABCP2112_Hid.Write( bHigh, (byte)wData2, sDispShow );
 									if( !SLABCP2112_Hid.CheckError() ) {
 										iResult = RESULT_DISCONNECT;
 										break;

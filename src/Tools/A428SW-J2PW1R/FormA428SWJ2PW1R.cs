@@ -1056,7 +1056,7 @@ namespace TelroZo.Forms
             bool res;
             bool isChecked;
             int iIndex;
-            int iType_LowRanges;
+            int iPattern;
 
             if (this.misAdjustMode)
             {//アジャストモードのときは何もしない
@@ -1071,7 +1071,7 @@ namespace TelroZo.Forms
             strXMLIn = XMLAccess.Load(GlobalVariable.gstrAppInfoFilePath);
             if (string.Empty == strXMLIn)
             {
-                iType_LowRanges = 1;
+                iPattern = 1;
                 for (iItemLoop = 0; iItemLoop < 14; iItemLoop++)
                 {
                     res = userCtrlA428SWJ2PW1R_Base.GetCheckBox(iItemLoop, out isChecked);
@@ -1079,12 +1079,12 @@ namespace TelroZo.Forms
                     if (isChecked)
                     {
                         res = XMLAccess.WriteString("A428SWJ2PW1R", 
-                            CHK_INDEX_BASEPATTERN[iType_LowRanges] + iItemLoop.ToString(), "1," + iIndex.ToString());
+                            CHK_INDEX_BASEPATTERN[iPattern] + iItemLoop.ToString(), "1," + iIndex.ToString());
                     }
                     else
                     {
                         res = XMLAccess.WriteString("A428SWJ2PW1R",
-                            CHK_INDEX_BASEPATTERN[iType_LowRanges] + iItemLoop.ToString(), "0," + iIndex.ToString());
+                            CHK_INDEX_BASEPATTERN[iPattern] + iItemLoop.ToString(), "0," + iIndex.ToString());
                     }
                 }
                 for (iDevno = 0; iDevno < 4; iDevno++)
@@ -1096,12 +1096,12 @@ namespace TelroZo.Forms
                         if (isChecked)
                         {
                             res = XMLAccess.WriteString("A428SWJ2PW1R", 
-                                CHK_INDEX_CIRCUITPATTERN[iDevno, iType_LowRanges] + iItemLoop.ToString(), "1," + iIndex.ToString());
+                                CHK_INDEX_CIRCUITPATTERN[iDevno, iPattern] + iItemLoop.ToString(), "1," + iIndex.ToString());
                         }
                         else
                         {
                             res = XMLAccess.WriteString("A428SWJ2PW1R",
-                                CHK_INDEX_CIRCUITPATTERN[iDevno, iType_LowRanges] + iItemLoop.ToString(), "0," + iIndex.ToString());
+                                CHK_INDEX_CIRCUITPATTERN[iDevno, iPattern] + iItemLoop.ToString(), "0," + iIndex.ToString());
                         }
                     }
                 }
@@ -1128,7 +1128,7 @@ namespace TelroZo.Forms
             bool isRes,isAllCheckOff;
             int iIndex;
             int iTmp;
-            int iType_LowRanges = 0;    //LoadCheckIndex(-1)は記憶値が優先される
+            int iPattern = 0;    //LoadCheckIndex(-1)は記憶値が優先される
             bool isError = false;
 
             if (this.misAdjustMode)
@@ -1146,12 +1146,12 @@ namespace TelroZo.Forms
             {
                 if (-1 == iType)
                 {
-                    iType_LowRanges = 1;
+                    iPattern = 1;
                     isRes = true;
                 }    //フォーム表示
                 else if (3 == iType)
                 {
-                    iType_LowRanges = 0;
+                    iPattern = 0;
                     isRes = true;
                 }                 //デフォルト値表示
                 else
@@ -1164,7 +1164,7 @@ namespace TelroZo.Forms
                     for (iItemLoop = 0; iItemLoop < 14; iItemLoop++)
                     {
                         isRes = XMLAccess.ReadInt2("A428SWJ2PW1R",
-                            CHK_INDEX_BASEPATTERN[iType_LowRanges] + iItemLoop.ToString(), out iTmp, out iIndex);
+                            CHK_INDEX_BASEPATTERN[iPattern] + iItemLoop.ToString(), out iTmp, out iIndex);
                         if (isRes)
                         {   //要素が取れた
                             userCtrlA428SWJ2PW1R_Base.SetIndexComboBox(iItemLoop, iIndex);
@@ -1207,7 +1207,7 @@ namespace TelroZo.Forms
                         for (iItemLoop = 0; iItemLoop < 9; iItemLoop++)
                         {
                             isRes = XMLAccess.ReadInt2("A428SWJ2PW1R",
-                                CHK_INDEX_CIRCUITPATTERN[iDevno, iType_LowRanges] + iItemLoop.ToString(), out iTmp, out iIndex);
+                                CHK_INDEX_CIRCUITPATTERN[iDevno, iPattern] + iItemLoop.ToString(), out iTmp, out iIndex);
                             if (isRes)
                             {
                                 mUserCtrlCircuit[iDevno].SetIndexComboBox(iItemLoop, iIndex);
@@ -1290,7 +1290,7 @@ namespace TelroZo.Forms
                 System.Windows.Forms.Application.Exit();
                 return -1;
             }
-            return(iType_LowRanges);
+            return(iPattern);
         }
 
         public void SetWriteButton(int iWriteType)
@@ -1384,7 +1384,7 @@ namespace TelroZo.Forms
 
         /// <summary> 入力のチェック正常時に通信制御開始(イベントProcからTimerが起動) </summary>
         /// 照合では別スレッドメソッドからInvokeで呼ぶ
-        /// <paraam name="iRW">0:読出,1:書込,2:リセット,3:モニタ,4:照合</paraam>
+        /// <param name="iRW">0:読出,1:書込,2:リセット,3:モニタ,4:照合</param>
         private bool ExecuteRequest(int iRW)
         {
             bool res;
@@ -1788,7 +1788,7 @@ namespace TelroZo.Forms
         /// <summary> 個別項目に対する通信の実体</summary>
         /// <param name="sender">iArrayNo,miReadWriteの保持者</param>
         /// <param name="e">処理結果</param>
-        /// <param name="iOption">0:Modbus,1:Anysilicon</param> 
+        /// <param name="iOption">0:Modbus,1:CP2112</param> 
         private void ModbusThread_Event(Object sender, ThreadEventArgs e)
         {
             CommThread_Event(sender, e, 0);
@@ -3159,103 +3159,103 @@ namespace TelroZo.Forms
         /// <summary>スクロールバーの操作イベント</summary>
         private void timer2_Tick(object sender, EventArgs e)
         {
-            bool isMoniter = false;
+            bool isAutoScroll = false;
             timer2.Stop();
             if (null != mForm)
             {
                 //タイトルバーをはみ出したことも検出する
                 if (mForm.misScreenSizeOver)
                 {
-                    isMoniter = true;
+                    isAutoScroll = true;
                 }
                 if (0 == miWindowType)
                 {
                     if (this.Top + this.Height < mPanel[0].Top + mPanel[0].Height + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Top + this.Height < mPanel[1].Top + mPanel[1].Height + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Top + this.Height < mPanel[2].Top + mPanel[2].Height + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Top + this.Height < mPanel[3].Top + mPanel[3].Height + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Top + this.Height < mPanel[4].Top + mPanel[4].Height + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Top + this.Height < mPanel[5].Top + mPanel[5].Height + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Top + this.Height < mPanel[6].Top + mPanel[6].Height + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Top + this.Height < mPanel[7].Top + mPanel[7].Height + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Top + this.Height < mPanel[8].Top + mPanel[8].Height + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     //横
                     if (this.Left + this.Width < mPanel[0].Left + mPanel[0].Width + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Left + this.Width < mPanel[1].Left + mPanel[1].Width + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Left + this.Width < mPanel[2].Left + mPanel[2].Width + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Left + this.Width < mPanel[3].Left + mPanel[3].Width + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Left + this.Width < mPanel[4].Left + mPanel[4].Width + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Left + this.Width < mPanel[5].Left + mPanel[5].Width + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Left + this.Width < mPanel[6].Left + mPanel[6].Width + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Left + this.Width < mPanel[7].Left + mPanel[7].Width + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Left + this.Width < mPanel[8].Left + mPanel[8].Width + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                 }
                 else
                 {
                     if (this.Top + this.Height < this.tabControl1.Top + this.tabControl1.Height + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                     if (this.Left + this.Width < mPanel[7].Left + mPanel[7].Width + 10)
                     {
-                        isMoniter = true;
+                        isAutoScroll = true;
                     }
                 }
-                if (isMoniter)
+                if (isAutoScroll)
                 {
                     AutoScroll = true;
                 }
@@ -3622,10 +3622,10 @@ namespace TelroZo.Forms
                 this.formMonitor.Left = mForm.Left;
                 this.formMonitor.objForm = this;
                 this.formMonitor.isButtonMsgEnable = this.misButtonMsgEnable;
-                int iIsDivCode;
-                userCtrlA428SWJ2PW1R_Base.GetIndexComboBox(0, out iIsDivCode);
+                int iPhaseLine;
+                userCtrlA428SWJ2PW1R_Base.GetIndexComboBox(0, out iPhaseLine);
                 this.formMonitor.SetPhaseLine(mUserCtrlCircuit[0].Enabled, mUserCtrlCircuit[1].Enabled,
-                    mUserCtrlCircuit[2].Enabled, mUserCtrlCircuit[3].Enabled, iIsDivCode);
+                    mUserCtrlCircuit[2].Enabled, mUserCtrlCircuit[3].Enabled, iPhaseLine);
                 this.formMonitor.Show();
                 this.buttonMonitor.BackColor = this.mcolorButtonBackDisp;
                 this.misMonitorCancel = false;
@@ -3669,7 +3669,7 @@ namespace TelroZo.Forms
                 }
             }
         }
-        /// <summary>LowRangesでRead後にInvokeで呼ばれる</summary>
+        /// <summary>モニタ値のRead後にInvokeで呼ばれる</summary>
         private void mStartStopTimer(bool isStart)
         {
             if (this.misMonitorCancel)
