@@ -105,7 +105,7 @@ namespace TelroZo
                 GlobalVariable.gstrProductVersion = ((AssemblyInformationalVersionAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyInformationalVersionAttribute))).InformationalVersion;
                 GlobalVariable.gstrApplicationPath = System.Windows.Forms.Application.StartupPath;
                 GlobalVariable.gstrApplicationPath = GlobalVariable.gstrApplicationPath.TrimEnd('\\');
-                GlobalVariable.gstrAppInfoFilePath = Path.Combine(GlobalVariable.gstrApplicationPath, "appinfo.xml");
+                GlobalVariable.gstrAppInfoFilePath = Path.Combine(GlobalVariable.gstrApplicationPath, GlobalConst.APPINFOFILENAME);
                 GlobalVariable.gEncSJIS = Encoding.GetEncoding("Shift_JIS");
                 if (File.Exists(GlobalVariable.gstrAppInfoFilePath) == false)
                 {
@@ -604,7 +604,7 @@ namespace TelroZo
                 }
                 else
                 {
-                    formA428SWJ2PW1R.Text = "4回路電力測定ターミナル設定 " + GlobalVariable.gstrProductVersion + " (2022/09/13)";
+                    formA428SWJ2PW1R.Text = "4回路電力測定ターミナル設定 " + GlobalVariable.gstrProductVersion + GlobalConst.TITLE_MOJI_A428SWJ2PW1R;
                 }
                 formA428SWJ2PW1R.StartPosition = FormStartPosition.CenterParent;
                 formA428SWJ2PW1R.WindowState = FormWindowState.Maximized;

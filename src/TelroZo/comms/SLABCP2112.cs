@@ -28,8 +28,8 @@ public class SLABCP2112HidThread {
 	private bool misCancel;
 	private bool misMonitor;
 
-	static private int miWaitWriteRead = 10;
-	static private int miWaitCommand = 1;
+	static private int miWaitWriteRead = WAITWRITEREAD;
+	static private int miWaitCommand = WAITCOMMAND;
 
 	private const int WAITWRITEREAD = 10;
 	private const int WAITCOMMAND = 1;

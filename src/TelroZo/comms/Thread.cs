@@ -42,9 +42,9 @@ namespace TelroZo.comms
         public static readonly int RESULT_CANCEL = -5;
         public static readonly int RESULT_END = 100;
 
-        private static int miWaitSyncBit15 = 500;
-        private static int miWaitWriteRead = 10;
-        private static int miWaitCommand = 1;
+        private static int miWaitSyncBit15 = WAITSYNC_BIT15;
+        private static int miWaitWriteRead = WAITWRITEREAD;
+        private static int miWaitCommand = WAITCOMMAND;
         private static readonly string[] mstrType1 = new string[] { "[R]", "[W]", "[W]" };
         private static readonly string[] mstrType2 = new string[] { "[R]", "[W]", "[R]" };
 
@@ -814,7 +814,7 @@ namespace TelroZo.comms
                                             //画面更新
                                             pargs.iType = miType;
                                             pargs.iArrayNo = i;
-                                            pargs.iResult = 0;
+                                            pargs.iResult = RESULT_OK;
                                             pargs.iWaitCount = iCount;
                                             pargs.pushResponse1 = new ushort[1];
                                             pargs.pushResponse1[0] = (ushort)(ushRead1 & 0x7fff);
@@ -889,7 +889,7 @@ namespace TelroZo.comms
             }
             catch (Exception ex)
             {
-                if (-2146233040 != ex.HResult)
+                if (unchecked((int)0x80131530) != ex.HResult)
                 {
                     Log.ErrorWrite("Modbus通信", ex.Message);
                 }

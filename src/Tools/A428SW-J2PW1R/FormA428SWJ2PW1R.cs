@@ -778,15 +778,15 @@ namespace TelroZo.Forms
                                     break;
                                 }
                                 strBase[iDevno] = "[AnyWirecheckOK]" + strBase[iDevno];
-                                if (0 == iDevno)
+                                if (UserCtrlA428SWJ2PW1R_Base_Table.ITEM_PHASELINE == iDevno)
                                 {
                                     iErrorBiPhase = iIndex;
                                 }
-                                if (10 == iDevno)
+                                if (UserCtrlA428SWJ2PW1R_Base_Table.ITEM_PULSEOUT1 == iDevno)
                                 {
                                     iErrorPoutBiPhaseSrc = iIndex;
                                 }
-                                if (11 == iDevno)
+                                if (UserCtrlA428SWJ2PW1R_Base_Table.ITEM_PULSEOUT2 == iDevno)
                                 {
                                     iErrorPoutBiPhaseDst = iIndex;
                                 }
@@ -1436,7 +1436,7 @@ namespace TelroZo.Forms
                 }
                 catch (Exception exc)
                 {
-                    if ((-2146233036 == exc.HResult)||(-2147024894 == exc.HResult))
+                    if ((unchecked((int)0x80131534) == exc.HResult)||(unchecked((int)0x80070002) == exc.HResult))
                     {
                         ModbusTcpSqlcEventObj.Disconnect();
                         Log.ErrorWrite("Modbus通信", "Anywire.Framework.ModbusTCP.dll ファイルが見つかりませんでした(Error)");
@@ -1463,21 +1463,21 @@ namespace TelroZo.Forms
                 if (0 <= iRW && 4 >= iRW)
                 {
                     this.miReadWrite = iRW;
-                    this.miStatus = 7;  //イベントProcが参照する要求の状態(最初はFWバージョン要求に行かせる)
+                    this.miStatus = REQUEST_KISYU;  //イベントProcが参照する要求の状態(最初はFWバージョン要求に行かせる)
                     res = ModbusTcpSqlcEventObj.ReadRequest(this.miAWAddress,
                         mstRequest[this.miStatus].isEnable, mstRequest[this.miStatus].ushRead, this.misCrcEnable);
                 }
                 else if (5 == iRW)
                 {
                     this.miReadWrite = iRW;
-                    this.miStatus = 8;  //Anywireシリーズ読み込み要求
+                    this.miStatus = REQUEST_SERIES;  //Anywireシリーズ読み込み要求
                     res = ModbusTcpSqlcEventObj.ReadRequest(this.miAWAddress,
                         mstRequest[this.miStatus].isEnable, mstRequest[this.miStatus].ushRead, this.misCrcEnable);
                 }
                 else if (6 == iRW)
                 {
                     this.miReadWrite = iRW;
-                    this.miStatus = 8;  //Anywireシリーズ書き込み要求
+                    this.miStatus = REQUEST_SERIES;  //Anywireシリーズ書き込み要求
                     res = ModbusTcpSqlcEventObj.WriteRequest(this.miAWAddress,
                         mstRequest[this.miStatus].isEnable, mstRequest[this.miStatus].ushWrite, this.misCrcEnable);
                 }
@@ -1522,7 +1522,7 @@ namespace TelroZo.Forms
                     }
                     catch (Exception exc)
                     {
-                        if (-2146233052 == exc.HResult)
+                        if (unchecked((int)0x80131524) == exc.HResult)
                         {
                             SLABCP2112HidEventObj.Disconnect();
                             Log.ErrorWrite("USB通信", "SLABHIDtoSMBus.dll/SLABHIDDevice.dll ファイルが見つかりませんでした(Error)");
@@ -1550,21 +1550,21 @@ namespace TelroZo.Forms
                 if (0 <= iRW && 4 >= iRW)
                 {
                     this.miReadWrite = iRW;
-                    this.miStatus = 7;  //イベントProcが参照する要求の状態(最初はFWバージョン要求に行かせる)
+                    this.miStatus = REQUEST_KISYU;  //イベントProcが参照する要求の状態(最初はFWバージョン要求に行かせる)
                     res = SLABCP2112HidEventObj.ReadRequest(
                         mstRequest[this.miStatus].isEnable, mstRequest[this.miStatus].ushRead);
                 }
                 else if (5 == iRW)
                 {
                     this.miReadWrite = iRW;
-                    this.miStatus = 8;  //Anywireシリーズ読み込み要求
+                    this.miStatus = REQUEST_SERIES;  //Anywireシリーズ読み込み要求
                     res = SLABCP2112HidEventObj.ReadRequest(
                         mstRequest[this.miStatus].isEnable, mstRequest[this.miStatus].ushRead);
                 }
                 else if (6 == iRW)
                 {
                     this.miReadWrite = iRW;
-                    this.miStatus = 8;  //Anywireシリーズ書き込み要求
+                    this.miStatus = REQUEST_SERIES;  //Anywireシリーズ書き込み要求
                     res = SLABCP2112HidEventObj.WriteRequest(
                         mstRequest[this.miStatus].isEnable, mstRequest[this.miStatus].ushWrite);
                 }
@@ -1808,14 +1808,14 @@ namespace TelroZo.Forms
             {
                 case 0: case 1: case 2:
                     //EventProcは読み出し,書き込み状態のイベント処理とUIスレッド実行に別れる。
-                    if (100 == e.iResult)
+                    if (ModbusTcpSqlcThread.RESULT_END == e.iResult)
                     {
                         switch (this.miStatus)
                         {
                             default:
                                 break;
-                            case 0: case 1: case 2: case 3:
-                            case 4: case 5:  //UI処理前に通信が終わっていく
+                            case REQUEST_BASE: case REQUEST_CIRCUIT1: case REQUEST_CIRCUIT2: case REQUEST_CIRCUIT3:
+                            case REQUEST_CIRCUIT4: case REQUEST_RESET:  //UI処理前に通信が終わっていく
                                 for (i = this.miStatus; i < 4; i++)
                                 {
                                     if (mUserCtrlCircuit[i].Enabled)
@@ -1917,22 +1917,22 @@ namespace TelroZo.Forms
                                 }
                                 this.Invoke(new Action<bool>(this.SetEnableControler), true);
                                 break;
-                            case 6:
+                            case REQUEST_MONITOR:
                                 this.Invoke(new Action<bool>(this.mStartStopTimer), true);
                                 break;
-                            case 7:
-                                this.miStatus = 0;  //ここに入るのはREAD
+                            case REQUEST_KISYU:
+                                this.miStatus = REQUEST_BASE;  //ここに入るのはREAD
                                 if (0 == iOption)
                                 {
                                     if (0 == this.miReadWrite)
                                     {
-                                        this.miStatus = 0;    //基本側から進める
+                                        this.miStatus = REQUEST_BASE;    //基本側から進める
                                         res = this.ModbusTcpSqlcEventObj.ReadRequest(this.miAWAddress,
                                             this.mstRequest[this.miStatus].isEnable, this.mstRequest[this.miStatus].ushRead, this.misCrcEnable);
                                     }
                                     else if (1 == this.miReadWrite)
                                     {   //読み出し・書き込みの場合
-                                        this.miStatus = 0;    //基本側から進める
+                                        this.miStatus = REQUEST_BASE;    //基本側から進める
                                         if (0 == this.miWriteButtonDousa)
                                         {
                                             res = this.ModbusTcpSqlcEventObj.WriteRequest(this.miAWAddress,
@@ -1947,20 +1947,20 @@ namespace TelroZo.Forms
                                     }
                                     else if (2 == this.miReadWrite)
                                     {   //リセットの場合
-                                        this.miStatus = 5;
+                                        this.miStatus = REQUEST_RESET;
                                         res = this.ModbusTcpSqlcEventObj.WriteRequest(this.miAWAddress,
                                             this.mstRequest[this.miStatus].isEnable, this.mstRequest[this.miStatus].ushWrite, this.misCrcEnable);
                                     }
                                     else if (3 == this.miReadWrite)
                                     {   //モニタ測定値受信の場合
                                         //要求はタイマーイベントだけで発生し，発生ごとに履歴を保持する
-                                        this.miStatus = 6;
+                                        this.miStatus = REQUEST_MONITOR;
                                         res = this.ModbusTcpSqlcEventObj.ReadRequest(this.miAWAddress,
                                             this.mstRequest[this.miStatus].isEnable, this.mstRequest[this.miStatus].ushRead, this.misCrcEnable);
                                     }
                                     else if (4 == this.miReadWrite)
                                     {   //照合の場合
-                                        this.miStatus = 0;    //基本側から進める
+                                        this.miStatus = REQUEST_BASE;    //基本側から進める
                                         res = this.ModbusTcpSqlcEventObj.ReadRequest(this.miAWAddress,
                                             this.mstRequest[this.miStatus].isEnable, this.mstRequest[this.miStatus].ushRead, this.misCrcEnable);
                                     }
@@ -1985,13 +1985,13 @@ namespace TelroZo.Forms
                                 {
                                     if (0 == this.miReadWrite)
                                     {
-                                        this.miStatus = 0;    //基本側から進める
+                                        this.miStatus = REQUEST_BASE;    //基本側から進める
                                         res = this.SLABCP2112HidEventObj.ReadRequest(
                                             this.mstRequest[this.miStatus].isEnable, this.mstRequest[this.miStatus].ushRead);
                                     }
                                     else if (1 == this.miReadWrite)
                                     {   //読み出し・書き込みの場合
-                                        this.miStatus = 0;    //基本側から進める
+                                        this.miStatus = REQUEST_BASE;    //基本側から進める
                                         if (0 == this.miWriteButtonDousa)
                                         {
                                             res = this.SLABCP2112HidEventObj.WriteRequest(
@@ -2006,20 +2006,20 @@ namespace TelroZo.Forms
                                     }
                                     else if (2 == this.miReadWrite)
                                     {   //リセットの場合
-                                        this.miStatus = 5;
+                                        this.miStatus = REQUEST_RESET;
                                         res = this.SLABCP2112HidEventObj.WriteRequest(
                                             this.mstRequest[this.miStatus].isEnable, this.mstRequest[this.miStatus].ushWrite);
                                     }
                                     else if (3 == this.miReadWrite)
                                     {   //モニタ測定値受信の場合
                                         //要求はタイマーイベントだけで発生し，発生ごとに履歴を保持する
-                                        this.miStatus = 6;
+                                        this.miStatus = REQUEST_MONITOR;
                                         res = this.SLABCP2112HidEventObj.ReadRequest(
                                             this.mstRequest[this.miStatus].isEnable, this.mstRequest[this.miStatus].ushRead);
                                     }
                                     else if (4 == this.miReadWrite)
                                     {   //照合の場合
-                                        this.miStatus = 0;    //基本側から進める
+                                        this.miStatus = REQUEST_BASE;    //基本側から進める
                                         res = this.SLABCP2112HidEventObj.ReadRequest(
                                             this.mstRequest[this.miStatus].isEnable, this.mstRequest[this.miStatus].ushRead);
                                     }
@@ -2041,7 +2041,7 @@ namespace TelroZo.Forms
                                     }
                                 }
                                 break;
-                            case 8:
+                            case REQUEST_SERIES:
                                 if (0 == iOption)
                                 {
                                     this.ModbusTcpSqlcEventObj.Disconnect();
@@ -2056,7 +2056,7 @@ namespace TelroZo.Forms
                     }
                     else
                     {
-                        if (0 == e.iResult)
+                        if (ModbusTcpSqlcThread.RESULT_OK == e.iResult)
                         {
                             //受信データのオブジェクトを読み替える
                             ushResponse1 = (ushort[])e.pushResponse1;
@@ -2248,9 +2248,9 @@ namespace TelroZo.Forms
                             }
                             switch (this.miStatus)
                             {
-                                case 5://リセットモード([設定変更]単独)の場合
+                                case REQUEST_RESET://リセットモード([設定変更]単独)の場合
                                     break;
-                                case 0: //基本設定の場合(一体型はこっち)
+                                case REQUEST_BASE: //基本設定の場合(一体型はこっち)
                                     if (2 == e.iType)
                                     {   //書き込み・読み出しの場合の処理
                                         res =  userCtrlA428SWJ2PW1R_Base.SetDataComboBox(e.iArrayNo, ushResponse2[0]);
@@ -2317,7 +2317,7 @@ namespace TelroZo.Forms
                                         this.Invoke(new Action<bool>(this.SetEnableControler), true);
                                     }
                                     break;
-                                case 1: case 2: case 3: case 4:
+                                case REQUEST_CIRCUIT1: case REQUEST_CIRCUIT2: case REQUEST_CIRCUIT3: case REQUEST_CIRCUIT4:
                                     //回路1,回路タブと回路1～4の関係なので-1
                                     i = this.miStatus - 1;
                                     if (2 == e.iType)
@@ -2387,7 +2387,7 @@ namespace TelroZo.Forms
                                         this.Invoke(new Action<bool>(this.SetEnableControler), true);
                                     }
                                     break;
-                                case 6: //モニタ読み出し要求の場合
+                                case REQUEST_MONITOR: //モニタ読み出し要求の場合
                                     if (0 == (e.iArrayNo % 3))
                                     {   //HH
                                         if ((e.iArrayNo + 2) <= mstRequest[this.miStatus].isEnable.Length)
@@ -2427,7 +2427,7 @@ namespace TelroZo.Forms
                                         }
                                     }
                                     break;
-                                case 7:
+                                case REQUEST_KISYU:
                                     if (0 == e.iArrayNo)
                                     {
                                         if (19 == ushResponse1[0])//機種コード=19　for 4回路電力測定ターミナル
@@ -2454,7 +2454,7 @@ namespace TelroZo.Forms
                                         this.Invoke(new Action<ushort>(this.ShowFWVersion), ushResponse1[0]);
                                     }
                                     break;
-                                case 8:
+                                case REQUEST_SERIES:
                                     if (0 == e.iType)
                                     {
                                         this.formAnywireSeries.SetData(ushResponse1[0]);
@@ -2465,25 +2465,25 @@ namespace TelroZo.Forms
                                     break;
                             }
                         }
-                        else if (-1 == e.iResult)
+                        else if (ModbusTcpSqlcThread.RESULT_TMOUT == e.iResult)
                         {   //応答がタイムアウトした
                             strYousoName = GetYousoName(this.miStatus, e.iArrayNo);
                             this.ExecuteRequestErrorMessage("タイムアウトしました", strYousoName,this.miReadWrite);
                             this.Invoke(new Action<bool>(this.SetEnableControler), true);
                         }
-                        else if (-2 == e.iResult)
+                        else if (ModbusTcpSqlcThread.RESULT_DISCONNECT == e.iResult)
                         {   //通信が切断されている(wrapでRead/WriteするのでIsConnectedで事前に検出できない)
                             this.ExecuteRequestErrorMessage("通信が切断されてます", "Message",this.miReadWrite);
                             this.Invoke(new Action<bool>(this.SetEnableControler), true);
                         }
-                        else if(-3 == e.iResult)
+                        else if (ModbusTcpSqlcThread.RESULT_CRCERROR == e.iResult)
                         {
                             this.ExecuteRequestErrorMessage("CRC通信異常です。", "Message", this.miReadWrite);
                             this.Invoke(new Action<bool>(this.SetEnableControler), true);
                         }
-                        else if (-5 == e.iResult)
+                        else if (ModbusTcpSqlcThread.RESULT_CANCEL == e.iResult)
                         {   //利用者の意志で中断した
-                            if (6 != this.miStatus)
+                            if (REQUEST_MONITOR != this.miStatus)
                             {//モニタ測定値受信時の正常中断以外の場合
                                 string strYousoName2 = "";
                                 string strError = "";
@@ -2668,7 +2668,7 @@ namespace TelroZo.Forms
                         {
                             //モニタ測定値と異なり固定
                             mstRequest[REQUEST_KISYU].isEnable = new bool[2] { true, true };
-                            mstRequest[REQUEST_KISYU].ushRead = new ushort[2] { 12532, 12539 };
+                            mstRequest[REQUEST_KISYU].ushRead = new ushort[2] { 0x30F4, 0x30FB };
 
                             mstRequest[REQUEST_SERIES].isEnable = new bool[2];
                             if (0 == miAnyWireSeries)
@@ -2679,9 +2679,9 @@ namespace TelroZo.Forms
                             {
                                 mstRequest[REQUEST_SERIES].isEnable[1] = true;
                             }
-                            mstRequest[REQUEST_SERIES].ushWrite = new ushort[2] { 17334, 17335 };
-                            mstRequest[REQUEST_SERIES].ushWriteMask = 4095;
-                            mstRequest[REQUEST_SERIES].ushRead = new ushort[2] { 12528, 12528 };
+                            mstRequest[REQUEST_SERIES].ushWrite = new ushort[2] { 0x43B6, 0x43B7 };
+                            mstRequest[REQUEST_SERIES].ushWriteMask = UserCtrlA428SWJ2PW1R_Base_Table.COMMAND_MASK;
+                            mstRequest[REQUEST_SERIES].ushRead = new ushort[2] { 0x30F0, 0x30F0 };
                         }
                     }
                 }
@@ -2750,7 +2750,7 @@ namespace TelroZo.Forms
                 this.tabControl1.Refresh();
                 if (null != this.formMonitor && !this.formMonitor.IsDisposed)
                 {
-                    userCtrlA428SWJ2PW1R_Base.GetIndexComboBox(0, out iIndex);
+                    userCtrlA428SWJ2PW1R_Base.GetIndexComboBox(UserCtrlA428SWJ2PW1R_Base_Table.ITEM_PHASELINE, out iIndex);
                     this.formMonitor.SetPhaseLine(mUserCtrlCircuit[0].Enabled, mUserCtrlCircuit[1].Enabled,
                         mUserCtrlCircuit[2].Enabled, mUserCtrlCircuit[3].Enabled, iIndex);
                 }
@@ -3364,7 +3364,7 @@ namespace TelroZo.Forms
                     isRes = false;
                     for (iLoop = 0; iLoop < 9; iLoop++)
                     {
-                        if (2 != iLoop)
+                        if (UserCtrlA428SWJ2PW1R_Circuit_Table.ITEM_RATE != iLoop)
                         {
                             iTmpValue = 0;
                             isRes = mUserCtrlCircuit[iSrc].GetIndexComboBox(iLoop, out iTmpValue);
@@ -3623,7 +3623,7 @@ namespace TelroZo.Forms
                 this.formMonitor.objForm = this;
                 this.formMonitor.isButtonMsgEnable = this.misButtonMsgEnable;
                 int iPhaseLine;
-                userCtrlA428SWJ2PW1R_Base.GetIndexComboBox(0, out iPhaseLine);
+                userCtrlA428SWJ2PW1R_Base.GetIndexComboBox(UserCtrlA428SWJ2PW1R_Base_Table.ITEM_PHASELINE, out iPhaseLine);
                 this.formMonitor.SetPhaseLine(mUserCtrlCircuit[0].Enabled, mUserCtrlCircuit[1].Enabled,
                     mUserCtrlCircuit[2].Enabled, mUserCtrlCircuit[3].Enabled, iPhaseLine);
                 this.formMonitor.Show();
@@ -3648,7 +3648,7 @@ namespace TelroZo.Forms
             }
             if (radioButton1.Checked)//Ethernet接続の場合
             {   //モニタ値の要求を途絶えささない
-                this.miStatus = 6;
+                this.miStatus = REQUEST_MONITOR;
                 if (false == this.ModbusTcpSqlcEventObj.ReadRequest(this.miAWAddress,
                     this.mstRequest[this.miStatus].isEnable, this.mstRequest[this.miStatus].ushRead, this.misCrcEnable))
                 {
@@ -3659,7 +3659,7 @@ namespace TelroZo.Forms
             }
             else
             {
-                this.miStatus = 6;
+                this.miStatus = REQUEST_MONITOR;
                 if (false == this.SLABCP2112HidEventObj.ReadRequest(
                     this.mstRequest[this.miStatus].isEnable, this.mstRequest[this.miStatus].ushRead))
                 {
@@ -3702,23 +3702,23 @@ namespace TelroZo.Forms
             if (null != formMonitor && !formMonitor.IsDisposed)
             {
                 int iValue;
-                this.userCtrlA428SWJ2PW1R_Base.GetIndexComboBox(1, out iValue);
+                this.userCtrlA428SWJ2PW1R_Base.GetIndexComboBox(UserCtrlA428SWJ2PW1R_Base_Table.ITEM_VOLTAGEMEASURERANGE, out iValue);
                 this.formMonitor.iScalingVT = UserCtrlA428SWJ2PW1R_Base_Table.SCALING_VOLTAGEMEASURERANGE[iValue];
-                this.userCtrlA428SWJ2PW1R_Circuit1.GetIndexComboBox(1, out iValue);
+                this.userCtrlA428SWJ2PW1R_Circuit1.GetIndexComboBox(UserCtrlA428SWJ2PW1R_Circuit_Table.ITEM_CURRENTMEASURERANGE, out iValue);
                 int iValue2;
-                this.userCtrlA428SWJ2PW1R_Circuit2.GetIndexComboBox(1, out iValue2);
+                this.userCtrlA428SWJ2PW1R_Circuit2.GetIndexComboBox(UserCtrlA428SWJ2PW1R_Circuit_Table.ITEM_CURRENTMEASURERANGE, out iValue2);
                 int iValue3;
-                this.userCtrlA428SWJ2PW1R_Circuit3.GetIndexComboBox(1, out iValue3);
+                this.userCtrlA428SWJ2PW1R_Circuit3.GetIndexComboBox(UserCtrlA428SWJ2PW1R_Circuit_Table.ITEM_CURRENTMEASURERANGE, out iValue3);
                 int iValue4;
-                this.userCtrlA428SWJ2PW1R_Circuit4.GetIndexComboBox(1, out iValue4);
+                this.userCtrlA428SWJ2PW1R_Circuit4.GetIndexComboBox(UserCtrlA428SWJ2PW1R_Circuit_Table.ITEM_CURRENTMEASURERANGE, out iValue4);
                 this.formMonitor.iScalingCT1 = UserCtrlA428SWJ2PW1R_Circuit_Table.SCALING_CURRENTMEASURERANGE[iValue];
                 this.formMonitor.iScalingCT2 = UserCtrlA428SWJ2PW1R_Circuit_Table.SCALING_CURRENTMEASURERANGE[iValue2];
                 this.formMonitor.iScalingCT3 = UserCtrlA428SWJ2PW1R_Circuit_Table.SCALING_CURRENTMEASURERANGE[iValue3];
                 this.formMonitor.iScalingCT4 = UserCtrlA428SWJ2PW1R_Circuit_Table.SCALING_CURRENTMEASURERANGE[iValue4];
-                this.userCtrlA428SWJ2PW1R_Circuit1.GetIndexComboBox(2, out iValue);
-                this.userCtrlA428SWJ2PW1R_Circuit2.GetIndexComboBox(2, out iValue2);
-                this.userCtrlA428SWJ2PW1R_Circuit3.GetIndexComboBox(2, out iValue3);
-                this.userCtrlA428SWJ2PW1R_Circuit4.GetIndexComboBox(2, out iValue4);
+                this.userCtrlA428SWJ2PW1R_Circuit1.GetIndexComboBox(UserCtrlA428SWJ2PW1R_Circuit_Table.ITEM_RATE, out iValue);
+                this.userCtrlA428SWJ2PW1R_Circuit2.GetIndexComboBox(UserCtrlA428SWJ2PW1R_Circuit_Table.ITEM_RATE, out iValue2);
+                this.userCtrlA428SWJ2PW1R_Circuit3.GetIndexComboBox(UserCtrlA428SWJ2PW1R_Circuit_Table.ITEM_RATE, out iValue3);
+                this.userCtrlA428SWJ2PW1R_Circuit4.GetIndexComboBox(UserCtrlA428SWJ2PW1R_Circuit_Table.ITEM_RATE, out iValue4);
                 this.formMonitor.fScalingRate1 = UserCtrlA428SWJ2PW1R_Circuit_Table.SCALING_RATE[iValue];
                 this.formMonitor.fScalingRate2 = UserCtrlA428SWJ2PW1R_Circuit_Table.SCALING_RATE[iValue2];
                 this.formMonitor.fScalingRate3 = UserCtrlA428SWJ2PW1R_Circuit_Table.SCALING_RATE[iValue3];
