@@ -241,10 +241,8 @@ namespace TelroZo.Forms
                 {
                     break;
                 }
-                strListString = lvSrc.GetSubItem(iSrcIndex, 0);
-                lstOrg.Add(strListString);
-                strListString = lvSrc.GetSubItem(iSrcIndex, 1);
-                lstDest.Add(strListString);
+                lstOrg.Add(lvSrc.GetSubItem(iSrcIndex, 0));
+                lstDest.Add(lvSrc.GetSubItem(iSrcIndex, 1));
                 lstSrcIndex.Add(iSrcIndex);
                 iReNext = iSrcIndex + 1;
             }

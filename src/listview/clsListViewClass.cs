@@ -67,8 +67,7 @@ public class LISTVIEWCLASS {
 		int	li = 0;
 
 		if( lIndex != -1 ) {
-			ListViewItem lvi = new ListViewItem();
-			lvi = m_listview.Items[ lIndex ];
+			ListViewItem lvi = m_listview.Items[ lIndex ];
 			foreach( String str in strItem ) {
 				if( li < lvi.SubItems.Count ) {
 					lvi.SubItems[ li ].Text = str;

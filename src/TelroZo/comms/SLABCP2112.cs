@@ -274,11 +274,11 @@ public class SLABCP2112HidThread {
 									iResult = RESULT_DISCONNECT;
 									break;
 								}
-								wRet = (byte)byBuf[ 0 ];
+								wRet = byBuf[ 0 ];
 								wRet <<=8;
-								wRet |= (byte)byBuf[ 1 ];
+								wRet |= byBuf[ 1 ];
 							} else {
-								wRet = (ushort)mpushCommand1[ i ];
+								wRet = mpushCommand1[ i ];
 							}
 							if( miType == 2 ) {
 								Thread.Sleep( miWaitWriteRead );
@@ -301,11 +301,11 @@ public class SLABCP2112HidThread {
 										iResult = RESULT_DISCONNECT;
 										break;
 									}
-									wRet2 = (byte)byBuf[ 0 ];
+									wRet2 = byBuf[ 0 ];
 									wRet2 <<=8;
-									wRet2 |= (byte)byBuf[ 1 ];
+									wRet2 |= byBuf[ 1 ];
 								} else {
-									wRet2 = (ushort)mpushCommand2[ i ];
+									wRet2 = mpushCommand2[ i ];
 								}
 							}
 

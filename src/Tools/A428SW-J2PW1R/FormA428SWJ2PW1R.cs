@@ -2059,8 +2059,8 @@ namespace TelroZo.Forms
                         if (ModbusTcpSqlcThread.RESULT_OK == e.iResult)
                         {
                             //受信データのオブジェクトを読み替える
-                            ushResponse1 = (ushort[])e.pushResponse1;
-                            ushResponse2 = (ushort[])e.pushResponse2;
+                            ushResponse1 = e.pushResponse1;
+                            ushResponse2 = e.pushResponse2;
                             if (null == ushResponse1)
                             {//空オブジェクトを返してきたので標準応答は要素1コも必要
                                 if (0 == iOption)
